@@ -4,7 +4,7 @@ using PSALARMRCVLib.Stubs;
 
 // Reads one event a line, "alarm;text1;text2;number1;number2;text3;text4;text5" or
 // "error;errorCode;errorText", has the control raise it, and prints what the handlers receive.
-var control = new psalarmrcvctrl();
+var control = new psalarmrcvctrlClass();
 _IpsalarmrcvctrlEvents_Event events = control.Events;
 events.OnAlarmRcv += (text1, text2, number1, number2, text3, text4, text5) =>
     Console.WriteLine($"OnAlarmRcv: {text1}, {text2}, {number1}, {number2}, {text3}, {text4}, {text5}");

@@ -9,7 +9,7 @@ namespace PSALARMRCVLib.Tests
     // every test keeps at least one handler subscribed.
     public class EventProviderTests
     {
-        private readonly psalarmrcvctrl control = new psalarmrcvctrl();
+        private readonly psalarmrcvctrlClass control = new psalarmrcvctrlClass();
 
         [Fact]
         public void AlarmHandlerGetsTheSevenValuesAndNoError()

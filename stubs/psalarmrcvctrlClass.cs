@@ -10,7 +10,7 @@ using System.Runtime.InteropServices.ComTypes;
 
 namespace PSALARMRCVLib.Stubs
 {
-    public sealed class psalarmrcvctrl : IConnectionPointContainer, IConnectionPoint
+    public sealed class psalarmrcvctrlClass : IConnectionPointContainer, IConnectionPoint
     {
         // CONNECT_E_NOCONNECTION, what COM answers for an unknown IID or cookie.
         private const int NoConnection = unchecked((int)0x80040200);
