@@ -22,10 +22,8 @@ namespace PSALARMRCVLib
         /// </summary>
         private void Init()
         {
-            IConnectionPoint ppCP = null;
             Guid riid = new Guid(new byte[] { 18, 98, 18, 125, 196, 60, 151, 70, 152, 136, 146, 247, 75, 182, 59, 155 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-            m_ConnectionPoint = (IConnectionPoint)ppCP;
+            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
