@@ -22,7 +22,7 @@ namespace PSALARMRCVLib
         /// </summary>
         private void Init()
         {
-            Guid riid = new Guid(new byte[] { 18, 98, 18, 125, 196, 60, 151, 70, 152, 136, 146, 247, 75, 182, 59, 155 });
+            Guid riid = typeof(_IpsalarmrcvctrlEvents).GUID;
             m_ConnectionPointContainer.FindConnectionPoint(ref riid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
