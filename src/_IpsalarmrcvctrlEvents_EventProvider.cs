@@ -39,11 +39,9 @@ namespace PSALARMRCVLib
                     Init();
                 }
                 _IpsalarmrcvctrlEvents_SinkHelper sinkHelper = new _IpsalarmrcvctrlEvents_SinkHelper();
-                int pdwCookie = 0;
                 // Advise happens before the delegate is stored and the sink is listed, so if
                 // Advise throws, nothing is recorded for this subscription.
-                m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
-                sinkHelper.m_dwCookie = pdwCookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_OnAlarmRcvDelegate = value;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -104,9 +102,7 @@ namespace PSALARMRCVLib
                     Init();
                 }
                 _IpsalarmrcvctrlEvents_SinkHelper sinkHelper = new _IpsalarmrcvctrlEvents_SinkHelper();
-                int pdwCookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
-                sinkHelper.m_dwCookie = pdwCookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_OnErrorDelegate = value;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
