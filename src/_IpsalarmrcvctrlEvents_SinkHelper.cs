@@ -19,7 +19,6 @@ namespace PSALARMRCVLib
             if (m_OnAlarmRcvDelegate != null)
             {
                 m_OnAlarmRcvDelegate(text1, text2, number1, number2, text3, text4, text5);
-                return;
             }
         }
 
@@ -28,7 +27,6 @@ namespace PSALARMRCVLib
             if (m_OnErrorDelegate != null)
             {
                 m_OnErrorDelegate(errorCode, errorText);
-                return;
             }
         }
 
